@@ -110,6 +110,31 @@ namespace valmebex.Extensions
             return parent2;
         }
 
+        /// <summary>
+        /// Depth-first search of the visual descendants for the first one that is a <typeparamref name="T"/>.
+        /// </summary>
+        [MustUseReturnValue]
+        public static T? GetVisualChild<T>(this DependencyObject parent)
+            where T : class
+        {
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
+                if ( child is T match )
+                {
+                    return match;
+                }
+
+                T? descendant = child.GetVisualChild<T>();
+                if ( descendant != null )
+                {
+                    return descendant;
+                }
+            }
+
+            return null;
+        }
+
         [ContractAnnotation("d:null=>null")]
         public static T? TryFindResource<T>(this DependencyObject? d, object resourceKey)
             where T : class
