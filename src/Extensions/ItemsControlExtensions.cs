@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using System.Windows.Threading;
 using JetBrains.Annotations;
@@ -33,6 +34,74 @@ namespace valmebex.Extensions
             _ = dispatcher.InvokeAsync(() => tryScrollToCenterOfView(itemsControl, item), DispatcherPriority.Loaded);
         }
 
+        private static void tryScrollToCenterOfView(ItemsControl itemsControl, object? item)
+        {
+            if (itemsControl.ItemContainerGenerator.ContainerFromItem(item) is not UIElement container)
+            {
+                return;
+            }
+
+            // The presenter that scrolls the container, looked for between it and the ItemsControl.
+            ScrollContentPresenter? presenter = null;
+            for (DependencyObject? current = container; current != null && current != itemsControl; current = VisualTreeHelper.GetParent(current))
+            {
+                if (current is ScrollContentPresenter found)
+                {
+                    presenter = found;
+                    break;
+                }
+            }
+
+            if (presenter is null)
+            {
+                return;
+            }
+
+            IScrollInfo scrollInfo = presenter;
+            if (presenter.CanContentScroll)
+            {
+                scrollInfo = presenter.Content as IScrollInfo
+                             ?? (presenter.Content is ItemsPresenter itemsPresenter ? firstVisualChild(itemsPresenter) as IScrollInfo : null)
+                             ?? presenter;
+            }
+
+            // The container's center relative to the scrolled content.
+            Size size = container.RenderSize;
+            Point center = container.TransformToAncestor((Visual)scrollInfo).Transform(new Point(size.Width / 2, size.Height / 2));
+            center.X += scrollInfo.HorizontalOffset;
+            center.Y += scrollInfo.VerticalOffset;
+
+            // Stack panels scroll by items along their orientation, so there the center is an index.
+            Orientation? itemOrientation = scrollInfo switch
+            {
+                StackPanel stackPanel => stackPanel.Orientation,
+                VirtualizingStackPanel virtualizingStackPanel => virtualizingStackPanel.Orientation,
+                _ => null
+            };
+            if (itemOrientation is { } orientation)
+            {
+                double itemCenter = itemsControl.ItemContainerGenerator.IndexFromContainer(container) + 0.5;
+                if (orientation == Orientation.Horizontal)
+                {
+                    center.X = itemCenter;
+                }
+                else
+                {
+                    center.Y = itemCenter;
+                }
+            }
+
+            if (scrollInfo.CanVerticallyScroll)
+            {
+                scrollInfo.SetVerticalOffset(centeringOffset(center.Y, scrollInfo.ViewportHeight, scrollInfo.ExtentHeight));
+            }
+
+            if (scrollInfo.CanHorizontallyScroll)
+            {
+                scrollInfo.SetHorizontalOffset(centeringOffset(center.X, scrollInfo.ViewportWidth, scrollInfo.ExtentWidth));
+            }
+        }
+
         [MustUseReturnValue]
         private static double centeringOffset(double center, double viewport, double extent)
         {
@@ -58,7 +127,7 @@ namespace valmebex.Extensions
             }
             
             // Only the child at index 0 is returned, even when there are several.
-            return VisualTreeHelper.GetChild(d, index: 0);
+            return VisualTreeHelper.GetChild(d, childIndex: 0);
         }
     }
 }
