@@ -40,20 +40,28 @@ namespace valmebex.Extensions
                 throw new NotSupportedException($"This property can only be attached to object of type {nameof(FrameworkElement)}");
             }
 
+            // Only Always keeps a subscription after the focus succeeded; each mode change drops
+            // it first.
+            element.IsVisibleChanged -= reFocusOnIsVisible;
+
             switch ((FocusOnIsVisibleMode)e.NewValue)
             {
                 case FocusOnIsVisibleMode.None:
-                    // None clears the pending request even when that request belongs to a
-                    // different element.
-                    ClearTryFocus();
+                    // None clears the pending request only when that request belongs to this
+                    // element.
+                    if (ReferenceEquals(elementToFocus, element))
+                    {
+                        ClearTryFocus();
+                    }
                     break;
 
                 case FocusOnIsVisibleMode.OneTime:
-                    // OneTime and Always take the same path here.
                     TryFocus(element);
                     break;
 
                 case FocusOnIsVisibleMode.Always:
+                    // Always focuses again each time the element is shown.
+                    element.IsVisibleChanged += reFocusOnIsVisible;
                     TryFocus(element);
                     break;
 
@@ -70,6 +78,14 @@ namespace valmebex.Extensions
         private static void reTryFocus(object sender, DependencyPropertyChangedEventArgs e)
         {
             TryFocus((FrameworkElement)sender);
+        }
+
+        private static void reFocusOnIsVisible(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if ((bool)e.NewValue)
+            {
+                TryFocus((FrameworkElement)sender);
+            }
         }
 
         public static void ClearTryFocus()
