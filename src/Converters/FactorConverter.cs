@@ -10,8 +10,19 @@ namespace valmebex.Converters;
 [ValueConversion(typeof(IConvertible), typeof(double))]
 public class FactorConverter : ValueConverter<IConvertible>
 {
-	public override object Convert(IConvertible value, Type targetType, object parameter, CultureInfo culture) =>
-		value.ToDouble(culture) * Factor;
+	public override object Convert(IConvertible value, Type targetType, object parameter, CultureInfo culture)
+	{
+		// A value that is no number, such as "abc" or a date, goes to FallbackValue like any other
+		// unmatched value.
+		try
+		{
+			return value.ToDouble(culture) * Factor;
+		}
+		catch (Exception exception) when (exception is FormatException or InvalidCastException)
+		{
+			return FallbackValue ?? value;
+		}
+	}
 
 	public double Factor { get; set; } = 1.0;
 }

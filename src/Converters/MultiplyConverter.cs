@@ -19,8 +19,16 @@ namespace valmebex.Converters
         public override object Convert(IConvertible value, IConvertible factor, Type targetType, object parameter, CultureInfo culture)
         {
             // Both values are read with the binding culture, so a string such as "1,5" parses
-            // according to that culture.
-            return value.ToDouble(culture) * factor.ToDouble(culture);
+            // according to that culture. A value that is no number, such as "abc" or a date,
+            // yields FallbackValue.
+            try
+            {
+                return value.ToDouble(culture) * factor.ToDouble(culture);
+            }
+            catch (Exception exception) when (exception is FormatException or InvalidCastException)
+            {
+                return FallbackValue;
+            }
         }
 
         #endregion Implementation of MultiValueConverter<IConvertible,IConvertible>
