@@ -88,7 +88,7 @@ namespace valmebex.Extensions
             {
                 //in this case to get rid of error we (probably) need to fully scroll horizontally (if row is not visible)
                 //and then update layout of row
-                grid.ScrollIntoView(row, grid.Columns[column]);
+                grid.ScrollIntoView(row.Item, grid.Columns[column]);
 
                 presenter = row.GetVisualChild<DataGridCellsPresenter>();
                 if ( presenter == null )
