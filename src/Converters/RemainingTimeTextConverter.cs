@@ -200,9 +200,10 @@ namespace valmebex.Converters
             }
 
             // XMonthsAndXDays receives the already formatted month and day texts as {0} and {1}.
+            var monthText = month == 1 ? XMonth : string.Format(formatProvider, XMonths, month);
             return remainingDays < 1
-                ? string.Format(formatProvider, XMonths, month)
-                : string.Format(formatProvider, XMonthsAndXDays, string.Format(formatProvider, XMonths, month), remainingDays < 1.5 ? XDay : string.Format(formatProvider, XDays, remainingDays));
+                ? monthText
+                : string.Format(formatProvider, XMonthsAndXDays, monthText, remainingDays < 1.5 ? XDay : string.Format(formatProvider, XDays, remainingDays));
         }
     }
 }
