@@ -42,16 +42,7 @@ namespace valmebex.Extensions
             }
 
             // The presenter that scrolls the container, looked for between it and the ItemsControl.
-            ScrollContentPresenter? presenter = null;
-            for (DependencyObject? current = container; current != null && current != itemsControl; current = VisualTreeHelper.GetParent(current))
-            {
-                if (current is ScrollContentPresenter found)
-                {
-                    presenter = found;
-                    break;
-                }
-            }
-
+            ScrollContentPresenter? presenter = container.TryFindParent<ScrollContentPresenter>(found => found.IsDescendantOf(itemsControl));
             if (presenter is null)
             {
                 return;
