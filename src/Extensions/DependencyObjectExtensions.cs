@@ -73,15 +73,15 @@ namespace valmebex.Extensions
             // and then through their logical parent.
             if ( child is ContentElement contentElement )
             {
-                DependencyObject parent = ContentOperations.GetParent(contentElement);
-                if ( parent != null )
+                DependencyObject contentParent = ContentOperations.GetParent(contentElement);
+                if ( contentParent != null )
                 {
-                    return parent;
+                    return contentParent;
                 }
 
-                if ( contentElement is FrameworkContentElement frameworkElement )
+                if ( contentElement is FrameworkContentElement frameworkContentElement )
                 {
-                    return frameworkElement.Parent;
+                    return frameworkContentElement.Parent;
                 }
 
                 return null;
@@ -89,25 +89,24 @@ namespace valmebex.Extensions
 
             // The visual parent takes precedence over the logical parent. A DependencyObject that
             // is neither a ContentElement nor a Visual or Visual3D makes this call throw.
-            DependencyObject parent2 = VisualTreeHelper.GetParent(child);
-            if ( parent2 != null )
+            DependencyObject parent = VisualTreeHelper.GetParent(child);
+            if ( parent != null )
             {
-                return parent2;
+                return parent;
             }
 
-            if ( child is FrameworkElement frameworkElement2 )
+            if ( child is FrameworkElement frameworkElement )
             {
-                parent2 = frameworkElement2.Parent;
-                if ( parent2 != null )
+                parent = frameworkElement.Parent;
+                if ( parent != null )
                 {
-                    return parent2;
+                    return parent;
                 }
             }
 
             // The last fallback reads Popup.PlacementTarget from child itself. This is non-null
             // only when that value is set on child, as on a Popup.
-            parent2 = child.GetValue(System.Windows.Controls.Primitives.Popup.PlacementTargetProperty) as DependencyObject;
-            return parent2;
+            return child.GetValue(System.Windows.Controls.Primitives.Popup.PlacementTargetProperty) as DependencyObject;
         }
 
         /// <summary>
