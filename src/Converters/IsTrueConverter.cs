@@ -10,7 +10,7 @@ namespace valmebex.Converters;
 [ValueConversion(typeof(object), typeof(bool))]
 public sealed class IsTrueConverter : IValueConverter
 {
-	public object Convert(object? value, Type targetType, object parameter, CultureInfo culture) => value is not bool @bool || !@bool
+	public object Convert(object? value, Type targetType, object parameter, CultureInfo culture) => value is not bool flag || !flag
 																										   ? Boxes.False
 																										   : Boxes.True;
 

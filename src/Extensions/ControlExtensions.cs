@@ -58,11 +58,11 @@ namespace valmebex.Extensions
 
         private static void controlMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            Control textBox       = (Control)sender;
-            ICommand doubleClickCommand = GetDoubleClickCommand(textBox);
+            Control control       = (Control)sender;
+            ICommand doubleClickCommand = GetDoubleClickCommand(control);
             // The command and its parameter are read at click time, so later changes take effect
             // without resubscribing. CanExecute is not consulted before Execute.
-            doubleClickCommand?.Execute(GetDoubleClickCommandParameter(textBox));
+            doubleClickCommand?.Execute(GetDoubleClickCommandParameter(control));
         }
 
         [MustUseReturnValue]

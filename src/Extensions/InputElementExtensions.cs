@@ -74,12 +74,12 @@ namespace valmebex.Extensions
                 return;
             }
 
-            object parameters = GetKeyDownCommandParameter(inputElement);
+            object parameter = GetKeyDownCommandParameter(inputElement);
             // Unlike the double-click and Space behaviours, this handler checks CanExecute before
             // executing.
-            if ( command.CanExecute(parameters) )
+            if ( command.CanExecute(parameter) )
             {
-                command.Execute(parameters);
+                command.Execute(parameter);
             }
         }
 
