@@ -28,7 +28,7 @@ public class ImageToTileBrushConverter : IValueConverter
 			return Binding.DoNothing;
 		}
 
-		var tileBrush = new ImageBrush(source)
+		return new ImageBrush(source)
 		{
 			Opacity      = Opacity,
 			Viewport     = new Rect(0.0, 0.0, ImageSize.Width, ImageSize.Height),
@@ -36,8 +36,6 @@ public class ImageToTileBrushConverter : IValueConverter
 			Viewbox      = new Rect(-MarginRelative, -MarginRelative, 1.0 + 2.0 * MarginRelative, 1.0 + 2.0 * MarginRelative),
 			TileMode     = TileMode.Tile
 		};
-
-		return tileBrush;
 	}
 
 	[DoesNotReturn]

@@ -18,14 +18,8 @@ public sealed class IntRangeToBrushConverter : IValueConverter
 
 	public object Convert(object? value, Type targetType, object parameter, CultureInfo culture)
 	{
-		int v;
-
 		// Only a boxed int is accepted; long, double or null give no update.
-		if (value is int i)
-		{
-			v = i;
-		}
-		else
+		if (value is not int v)
 		{
 			return Binding.DoNothing;
 		}

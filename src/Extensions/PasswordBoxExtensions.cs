@@ -15,11 +15,7 @@ public static class PasswordBoxExtensions
 		DependencyProperty.RegisterAttached(nameof(PasswordProperty).RemoveTail(@"Property"),
 											typeof(SecureString),
 											typeof(PasswordBoxExtensions),
-											new FrameworkPropertyMetadata(default(SecureString),
-																		  new PropertyChangedCallback((d, e) =>
-																			   onPasswordChanged(d,
-															   e)
-																		  )));
+											new FrameworkPropertyMetadata(default(SecureString), onPasswordChanged));
 
 	/// <summary>
 	/// Shared by every password box, so it only guards the synchronous round trip inside

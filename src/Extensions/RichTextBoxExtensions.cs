@@ -14,10 +14,7 @@ public static class RichTextBoxExtensions
 											typeof(IInlineGenerator),
 											typeof(RichTextBoxExtensions),
 											new FrameworkPropertyMetadata(default(IInlineGenerator?),
-																		  new PropertyChangedCallback((d, e) =>
-																			   onInlineGeneratorChanged((RichTextBox)d,
-				   (IInlineGenerator?)e.NewValue)
-																		  )));
+																		  (d, e) => onInlineGeneratorChanged((RichTextBox)d, (IInlineGenerator?)e.NewValue)));
 
 	[MustUseReturnValue]
 	public static IInlineGenerator? GetInlineGenerator(this RichTextBox d) => d.GetValue<IInlineGenerator?>(InlineGeneratorProperty);
@@ -52,14 +49,11 @@ public static class RichTextBoxExtensions
 	private static InlineCollection getInlinesFrom(RichTextBox richTextBox)
 	{
 		var document = richTextBox.Document;
-		var firstBlock = document.Blocks.FirstBlock;
-		var paragraph = firstBlock as Paragraph;
-
-		const string firstBlockLiteral = nameof(BlockCollection.FirstBlock);
+		var paragraph = document.Blocks.FirstBlock as Paragraph;
 
 		if (paragraph is null)
 		{
-			throw new InvalidOperationException($"Missing '{firstBlockLiteral}' on '{document}'.");
+			throw new InvalidOperationException($"Missing '{nameof(BlockCollection.FirstBlock)}' on '{document}'.");
 		}
 
 		return paragraph.Inlines;
