@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Input;
-using valmebex.Extensions;
 
 namespace valmebex.Extensions;
 

@@ -1,7 +1,6 @@
 using System.Security;
 using System.Windows;
 using System.Windows.Controls;
-using valmebex.Extensions;
 
 namespace valmebex.Extensions;
 
