@@ -33,7 +33,7 @@ public static class PasswordBoxExtensions
 		DependencyProperty.RegisterAttached(nameof(AttachProperty).RemoveTail(@"Property"),
 											typeof(bool),
 											typeof(PasswordBoxExtensions),
-											new PropertyMetadata(false, (d, e) => onAttachChanged((PasswordBox)d, (bool)e.OldValue, (bool)e.NewValue)));
+											new PropertyMetadata(Boxes.False, (d, e) => onAttachChanged((PasswordBox)d, (bool)e.OldValue, (bool)e.NewValue)));
 
 	public static bool GetAttach(PasswordBox d) => d.GetValue<bool>(AttachProperty);
 
